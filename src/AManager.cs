@@ -31,6 +31,7 @@ public class AManager :  MonoBehaviour
         }
         DontDestroyOnLoad(gameObject);
         interstitialAd = new InterstitialAd(interstitalAdId);
+        interstitialAd.OnAdClosed += InterstitalAd_onAdClosed;
         request = new AdRequest.Builder().Build();
         interstitialAd.LoadAd(request);
     }
@@ -59,6 +60,7 @@ public class AManager :  MonoBehaviour
             interstitialAd.Show();
             print("loaded and showed interstitial ");
             request = new AdRequest.Builder().Build();
+            interstitialAd = new InterstitialAd(interstitalAdId);
             interstitialAd.LoadAd(request);
         }
         else

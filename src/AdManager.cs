@@ -36,12 +36,14 @@ public class AdManager: MonoBehaviour
         // Survives scene loads, so the loaded ads and flags stay available between scenes.
         DontDestroyOnLoad(gameObject);
 		interstitialAd = new InterstitialAd(InterstitialAdId);
+		interstitialAd.OnAdClosed += Interstitial_onAdClosed;
 		request = new AdRequest.Builder().Build();
 		interstitialAd.LoadAd(request);
 		rewardBasedVideo = RewardBasedVideoAd.Instance;
 		request2 = new AdRequest.Builder().Build();
 		rewardBasedVideo.LoadAd(request2,RewardVideoAdId);
 		rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+		rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
       
 	}
 
@@ -66,7 +68,7 @@ public class AdManager: MonoBehaviour
 	}
 	public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
 	{
-		
+		rewardBasedVideo.LoadAd(request2, RewardVideoAdId);
 	}
 	public void ShowRewardVideo() {
 		if (rewardBasedVideo.IsLoaded())
@@ -86,6 +88,7 @@ public class AdManager: MonoBehaviour
             print("Interstitial Loaded and Showed");
             // Starts loading the next interstitial right after showing this one.
             request = new AdRequest.Builder().Build();
+            interstitialAd = new InterstitialAd(InterstitialAdId);
             interstitialAd.LoadAd(request);
         }
         else {

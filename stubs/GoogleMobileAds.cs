@@ -1,5 +1,6 @@
 // A plain stand-in for the Google Mobile Ads plug-in, not the ad service: a load is ready on the engine's
-// next frame, Show prints what appears, and a shown ad is closed or watched to the end on the next frame.
+// next frame, Show prints what appears, and a shown ad is watched to the end and closed on the next frame.
+// An interstitial is used once: a shown one loads no more.
 using System;
 using UnityEngine;
 
@@ -27,10 +28,15 @@ namespace GoogleMobileAds.Api
 	public class Ad
 	{
 		protected string adUnitId;
+		protected bool oneUse;
+		bool usedUp;
 		int loadedFrame = int.MaxValue;
+		public event EventHandler<EventArgs> OnAdClosed;
 
 		public void LoadAd(AdRequest request)
 		{
+			if (usedUp) return;
+			Debug.Log("Ad requested: " + adUnitId);
 			loadedFrame = Time.frameCount + 1;
 		}
 
@@ -40,11 +46,16 @@ namespace GoogleMobileAds.Api
 		}
 
 		// Shows the loaded ad, uses it up, and has the viewer's answer come on the next frame.
-		protected void Show(string kind, Action nextFrame)
+		protected void Show(string kind, Action watched)
 		{
 			Debug.Log(kind + " shown: " + adUnitId);
 			loadedFrame = int.MaxValue;
-			new GameObject(kind).AddComponent<NextFrame>().action = nextFrame;
+			usedUp = oneUse;
+			new GameObject(kind).AddComponent<NextFrame>().action = () =>
+			{
+				watched?.Invoke();
+				OnAdClosed?.Invoke(this, EventArgs.Empty);
+			};
 		}
 	}
 
@@ -61,16 +72,15 @@ namespace GoogleMobileAds.Api
 
 	public class InterstitialAd : Ad
 	{
-		public event EventHandler<EventArgs> OnAdClosed;
-
 		public InterstitialAd(string adUnitId)
 		{
 			this.adUnitId = adUnitId;
+			oneUse = true;
 		}
 
 		public void Show()
 		{
-			Show("Interstitial", () => OnAdClosed?.Invoke(this, EventArgs.Empty));
+			Show("Interstitial", null);
 		}
 	}
 

@@ -48,6 +48,8 @@ public class JobTests
 		GameObject.RunFrame();
 		GameObject.RunFrame();
 		Assert.Equal(2, Count("player is rewarded"));
+		AdManager.Instance.ShowRewardVideo();
+		Assert.Equal(2, Count("Rewarded video shown"));
 	}
 
 	[Fact]
@@ -59,6 +61,9 @@ public class JobTests
 		GameObject.RunFrame();
 		Assert.False(AManager.Instance.intersitialLoaded);
 		Assert.True(AManager.Instance.intersititalClosed);
+		GameObject.RunFrame();
+		AManager.Instance.ShowIintertitial();
+		Assert.True(AManager.Instance.intersitialLoaded);
 	}
 
 	[Fact]
@@ -136,6 +141,7 @@ public class JobTests
 		AdService adService = AdService.Instance;
 		adManager.ShowRewardVideo();
 		GameObject.RunFrame();
+		int requests = Count("Ad requested");
 		Host.LoadScene();
 		GameObject.RunFrame();
 		Assert.Same(adManager, AdManager.Instance);
@@ -143,7 +149,6 @@ public class JobTests
 		Assert.Same(adService, AdService.Instance);
 		Assert.Equal(4, GameObject.scene.Count);
 		Assert.True(adManager.Givehim);
-		adManager.ShowRewardVideo();
-		Assert.Equal(1, Count("Rewarded video shown"));
+		Assert.Equal(requests, Count("Ad requested"));
 	}
 }
